@@ -101,6 +101,11 @@ namespace Tests
             part.CompletedSteps = 30000;
             Assert.Equal(3, parent.Reports);
             Assert.Equal(4999, parent.CompletedSteps);
+
+            // A part with no steps is done at once and moves the parent by nothing.
+            var empty = new PartialProcessProgress(parent, 0.5) { StepCount = 0 };
+            empty.CompletedSteps = 0;
+            Assert.Equal(4999, parent.CompletedSteps);
         }
     }
 }

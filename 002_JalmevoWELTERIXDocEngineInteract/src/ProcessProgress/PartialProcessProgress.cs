@@ -90,7 +90,7 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
                 var procLogCounter = Math.Abs(value - _commitedSteps);
                 _completedSteps = value;
                 //часть процесса который составляет представляемый прогресс(0-1), 
-                var doneWork = (double)procLogCounter / StepCount;
+                var doneWork = StepCount == 0 ? 0d : (double)procLogCounter / StepCount;
                 //пройденная часть родительского прогресса(>=0)
                 var completedParentPart = (int)(_parrentProcess.StepCount * doneWork * _part);
                 //происходит ли "репорта" о прогрессе в родительский процесс
