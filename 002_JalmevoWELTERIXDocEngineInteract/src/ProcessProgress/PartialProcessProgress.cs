@@ -87,10 +87,10 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
             {
                 if (!_initialized)throw new InvalidOperationException("Не инициализировано количество шагов");
                 //количество шагов пройденных с момента последней "репорты"
-                var procLogCounter = Math.Abs(value - _commitedSteps);
+                var stepsSinceReport = Math.Abs(value - _commitedSteps);
                 _completedSteps = value;
                 //часть процесса который составляет представляемый прогресс(0-1), 
-                var doneWork = StepCount == 0 ? 0d : (double)procLogCounter / StepCount;
+                var doneWork = StepCount == 0 ? 0d : (double)stepsSinceReport / StepCount;
                 //пройденная часть родительского прогресса(>=0)
                 var completedParentPart = (int)(_parrentProcess.StepCount * doneWork * _part);
                 //происходит ли "репорта" о прогрессе в родительский процесс
