@@ -34,7 +34,7 @@ namespace Jalmevo.WELTERIX.DocEngine.Interaction.ProcessProgress
         {
             // Zero or negative counts are rejected here, so the later 1/_numberOfProcesses never
             // divides by zero.
-            if (numberOfProcesses <= 0d)throw new ArgumentOutOfRangeException("numberOfProcesses","Количество агрегируемых процессов должно быть больше 0");
+            if (numberOfProcesses <= 0)throw new ArgumentOutOfRangeException("numberOfProcesses","Количество агрегируемых процессов должно быть больше 0");
             _agregateProgressTo = agregateProgressTo;
             // Overwrites the parent's step count with 10000 so shares map to whole steps; with 4
             // parts each share is worth 2500 parent steps. The parent must not be null.
